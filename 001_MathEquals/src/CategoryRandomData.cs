@@ -1,0 +1,29 @@
+using SQLite.Net.Attributes;
+using System;
+
+namespace MathEquals
+{
+    //Contains data about an individual level of the Random Category (A level on the app means an individual infinite game)
+    public class CategoryRandomData
+    {
+        /// <summary>
+        /// SQLite.Net needs this parameterless constructor to build rows from the table. Keep it if
+        /// other constructors are ever added.
+        /// </summary>
+        public CategoryRandomData()
+        {
+        }
+
+        //Level is the primary key for each Random object
+        [PrimaryKey]
+        public int Level { get; set; }
+
+        //Stars earned for the category
+        [NotNull]
+        public int StarsEarned { get; set; }
+
+        //Number of Tries
+        [NotNull]
+        public int NumberOfTries { get; set; }
+    }
+}

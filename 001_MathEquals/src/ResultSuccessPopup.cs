@@ -1,0 +1,214 @@
+using System;
+using Xamarin.Forms;
+
+namespace MathEquals
+{
+	/// <summary>
+	/// Result pop-up shown after a level is won; every button hands the category and level back to
+	/// the owning page, which decides what happens next.
+	/// </summary>
+	public class ResultSuccessPopup : Frame
+	{
+		private GameClassicPage _gameClassicPage;
+		private GameCategory _gameCategory;
+		private int _level;
+
+		public ResultSuccessPopup (GameClassicPage gameClassicPage, GameCategory gameCategory, int level, int starsEarned)
+		{
+			_gameClassicPage = gameClassicPage;
+			_gameCategory = gameCategory;
+			_level = level;
+
+			LabelCustomFont label = new LabelCustomFont () {
+				VerticalOptions = LayoutOptions.FillAndExpand,
+				HorizontalOptions = LayoutOptions.FillAndExpand,
+				VerticalTextAlignment = TextAlignment.Center,
+				HorizontalTextAlignment = TextAlignment.Center,
+				TextColor = ColorHelper.AppColorRed,
+				Text = "Awesome!"
+			};
+			FontHelper.SetRegularFont (label, 100f);
+
+			LabelCustomFont label2 = new LabelCustomFont () {
+				VerticalOptions = LayoutOptions.FillAndExpand,
+				HorizontalOptions = LayoutOptions.FillAndExpand,
+				VerticalTextAlignment = TextAlignment.Center,
+				HorizontalTextAlignment = TextAlignment.Center,
+				TextColor = ColorHelper.AppColorRed
+			};
+
+			// Exactly 1 takes the singular "star"; every other count, including 0, gets "stars".
+			if (starsEarned == 1) {
+				label2.Text = "You've completed the level and you've earned " + starsEarned + " star";
+			} else {
+				label2.Text = "You've completed the level and you've earned " + starsEarned + " stars";
+			}
+			FontHelper.SetRegularFont (label2, 50f);
+
+			Image star1Image = new Image ();
+			Image star2Image = new Image ();
+			Image star3Image = new Image ();
+
+			Grid gridStarsEarned = new Grid (){ 
+				VerticalOptions = LayoutOptions.Center,
+				RowDefinitions = {
+					new RowDefinition { Height = new GridLength (125, GridUnitType.Absolute) },
+				}, 
+				ColumnDefinitions = {
+					new ColumnDefinition () { Width = new GridLength (1, GridUnitType.Star) },
+					new ColumnDefinition () { Width = new GridLength (1, GridUnitType.Star) },
+					new ColumnDefinition () { Width = new GridLength (1, GridUnitType.Star) }
+				}
+			};
+			// All three star images are always placed, so the row keeps its three equal columns
+			// even when a source stays unset.
+			gridStarsEarned.Children.Add (star1Image, 0, 0);
+			gridStarsEarned.Children.Add (star2Image, 1, 0);
+			gridStarsEarned.Children.Add (star3Image, 2, 0);
+
+			// star_48 marks an earned star and star_50 an unearned one, filled left to right. Any
+			// count outside 1 to 3 leaves all three images without a source, so the row shows
+			// empty.
+			if (starsEarned == 1) {
+				star1Image.Source = "star_48.png";
+				star2Image.Source = "star_50.png";
+				star3Image.Source = "star_50.png";
+			} else if (starsEarned == 2) {
+				star1Image.Source = "star_48.png";
+				star2Image.Source = "star_48.png";
+				star3Image.Source = "star_50.png";
+			} else if (starsEarned == 3) {
+				star1Image.Source = "star_48.png";
+				star2Image.Source = "star_48.png";
+				star3Image.Source = "star_48.png";
+			}
+
+			var imageClose = new Image () {
+				HorizontalOptions = LayoutOptions.End,
+				VerticalOptions = LayoutOptions.FillAndExpand,
+				Source = "cancel_48.png"
+			};
+			// Each icon sits under a transparent button in a shared single-cell grid; the button
+			// is added after the image so it is on top and catches the tap over the icon.
+			var buttonImageClose = new Button () {
+				BackgroundColor = Xamarin.Forms.Color.Transparent,
+				HorizontalOptions = LayoutOptions.FillAndExpand,
+				VerticalOptions = LayoutOptions.FillAndExpand
+			};
+			buttonImageClose.Clicked += OnButtonImageCloseClicked;
+
+			var grid1 = new Grid () {
+				HorizontalOptions = LayoutOptions.End,
+				VerticalOptions = LayoutOptions.FillAndExpand
+			};
+			grid1.Children.Add (imageClose);
+			grid1.Children.Add (buttonImageClose);
+
+			var imageRestart = new Image () {
+				HorizontalOptions = LayoutOptions.Start,
+				VerticalOptions = LayoutOptions.FillAndExpand,
+				Source = "redo_48.png"
+			};
+			var buttonImageRestart = new Button () {
+				BackgroundColor = Xamarin.Forms.Color.Transparent,
+				HorizontalOptions = LayoutOptions.FillAndExpand,
+				VerticalOptions = LayoutOptions.FillAndExpand
+			};
+			buttonImageRestart.Clicked += OnButtonImageRestartClicked;
+			var grid2 = new Grid () {
+				HorizontalOptions = LayoutOptions.FillAndExpand,
+				VerticalOptions = LayoutOptions.FillAndExpand
+			};
+			grid2.Children.Add (imageRestart);
+			grid2.Children.Add (buttonImageRestart);
+
+			var imageNextLevel = new Image () {
+				HorizontalOptions = LayoutOptions.Start,
+				VerticalOptions = LayoutOptions.FillAndExpand,
+				Source = "arrow_48.png"
+			};
+			var buttonImageNextLevel = new Button () {
+				BackgroundColor = Xamarin.Forms.Color.Transparent,
+				HorizontalOptions = LayoutOptions.FillAndExpand,
+				VerticalOptions = LayoutOptions.FillAndExpand
+			};
+			buttonImageNextLevel.Clicked += OnButtonImageNextLevelClicked;
+			var grid3 = new Grid () {
+				HorizontalOptions = LayoutOptions.FillAndExpand,
+				VerticalOptions = LayoutOptions.FillAndExpand
+			};
+			grid3.Children.Add (imageNextLevel);
+			grid3.Children.Add (buttonImageNextLevel);
+
+			// Buttons go in the absolute columns 1, 3 and 5, with 75-unit gaps in 2 and 4; the
+			// star columns on both sides centre the group. Example: close, gap, restart, gap, next
+			// is 70+75+70+75+70 = 360 units.
+			Grid topPopUpGrid = new Grid () {
+				HorizontalOptions = LayoutOptions.FillAndExpand,
+				VerticalOptions = LayoutOptions.FillAndExpand,
+				RowDefinitions = {
+					new RowDefinition { Height = new GridLength (1, GridUnitType.Star) },
+				},
+				ColumnDefinitions = {
+					new ColumnDefinition { Width = new GridLength (1, GridUnitType.Star) },
+					new ColumnDefinition { Width = new GridLength (70, GridUnitType.Absolute) },
+					new ColumnDefinition { Width = new GridLength (75, GridUnitType.Absolute) },
+					new ColumnDefinition { Width = new GridLength (70, GridUnitType.Absolute) },
+					new ColumnDefinition { Width = new GridLength (75, GridUnitType.Absolute) },
+					new ColumnDefinition { Width = new GridLength (70, GridUnitType.Absolute) },
+					new ColumnDefinition { Width = new GridLength (1, GridUnitType.Star) },
+				}
+			};
+			topPopUpGrid.Children.Add (grid1, 1, 0);
+			topPopUpGrid.Children.Add (grid2, 3, 0);
+			// Next level is offered only below level 25. At 25 the next-level cell stays empty but
+			// its column is still reserved, so close and restart keep the same positions.
+			if (_level < 25) {
+				topPopUpGrid.Children.Add (grid3, 5, 0);
+			}
+
+			// Four equal rows: title, message, stars, buttons.
+			var stackLayoutPopUpResult = new Grid (){ 
+				HorizontalOptions = LayoutOptions.FillAndExpand,
+				VerticalOptions = LayoutOptions.FillAndExpand,
+				RowDefinitions = {
+					new RowDefinition { Height = new GridLength (1, GridUnitType.Star) },
+					new RowDefinition { Height = new GridLength (1, GridUnitType.Star) },
+					new RowDefinition { Height = new GridLength (1, GridUnitType.Star) },
+					new RowDefinition { Height = new GridLength (1, GridUnitType.Star) }
+				}, 
+				ColumnDefinitions = {
+					new ColumnDefinition () { Width = new GridLength (1, GridUnitType.Star) }
+				}
+			};
+			stackLayoutPopUpResult.Children.Add (label, 0, 0);
+			stackLayoutPopUpResult.Children.Add (label2, 0, 1);
+			stackLayoutPopUpResult.Children.Add (gridStarsEarned, 0, 2);
+			stackLayoutPopUpResult.Children.Add (topPopUpGrid, 0, 3);
+
+			Content = stackLayoutPopUpResult;
+			BackgroundColor = ColorHelper.AppColorLightestBlue;
+			// The 50-unit padding applies on all sides, between the frame edge and the content
+			// grid.
+			Padding = new Thickness (50);
+			VerticalOptions = LayoutOptions.FillAndExpand;
+			HorizontalOptions = LayoutOptions.FillAndExpand;
+		}
+
+		private void OnButtonImageCloseClicked(object sender, EventArgs e)
+		{
+			_gameClassicPage.CloseResultPopup (_gameCategory);
+		}
+
+		private void OnButtonImageRestartClicked(object sender, EventArgs e)
+		{
+			_gameClassicPage.RestartLevel (_gameCategory, _level);
+		}
+
+		private void OnButtonImageNextLevelClicked(object sender, EventArgs e)
+		{
+			// Passes the current level; the page works out the next one from it.
+			_gameClassicPage.NextLevel (_gameCategory, _level);
+		}
+	}
+}

@@ -1,0 +1,45 @@
+using System;
+using Android.Views;
+using MathEquals;
+using MathEquals.Droid;
+using Xamarin.Forms;
+using Xamarin.Forms.Platform.Android;
+
+[assembly: ExportRenderer(typeof(TableSectionHeader), typeof(TableSectionHeaderRenderer))]
+
+public class TableSectionHeaderRenderer : TextCellRenderer
+{
+    public TableSectionHeaderRenderer()
+    {
+    }
+
+    /// <summary>
+    /// Empty-text header cells are collapsed so a table section with no title takes no space.
+    /// </summary>
+    protected override global::Android.Views.View GetCellCore(Cell item, global::Android.Views.View convertView, ViewGroup parent, Android.Content.Context context)
+    {
+        // Assumes the base renderer returns a ViewGroup; any other view type becomes null and the
+        // empty-text branch would throw.
+        var convertView2 = (base.GetCellCore(item, convertView, parent, context)) as ViewGroup;
+
+        // Assumes item is a TextCell; any other cell type makes this cast null and throws.
+        if (String.IsNullOrEmpty((item as TextCell).Text))
+        {
+            convertView2.Visibility = ViewStates.Gone;
+
+            // Removing at index 0 until none remain empties the container without indexes shifting
+            // under a forward loop.
+            while (convertView2.ChildCount > 0)
+            {
+                convertView2.RemoveViewAt(0);
+            }
+
+            // Gone alone can leave a recycled view holding its old minimum height and padding, so
+            // both are zeroed as well.
+            convertView2.SetMinimumHeight(0);
+            convertView2.SetPadding(0, 0, 0, 0);
+        }
+
+        return convertView2;
+    }
+}
