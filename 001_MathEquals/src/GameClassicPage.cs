@@ -1,8 +1,5 @@
 using System;
 
-using MathEquals.Core.Database.Models;
-using MathEquals.Core.Helpers;
-
 using SQLite.Net;
 
 using Toasts;

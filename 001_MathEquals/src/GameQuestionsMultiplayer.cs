@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Xamarin.Forms;
-using Toasts.Forms.Plugin.Abstractions;
 
 namespace MathEquals
 {

@@ -141,13 +141,13 @@ namespace MathEquals
                     // Tries is always overwritten with the latest value, even when the star count
                     // is kept. Example: stored 3 stars and 2 tries, saving 1 star and 5 tries
                     // leaves 3 stars and 5 tries.
-                    dataToSave.Tries = tries;
+                    dataToSave.NumberOfTries = tries;
 
                     // InsertOrReplace matches on the table's primary key, so the updated row
                     // replaces the existing one instead of adding a second row for the level.
                     await dbConn.InsertOrReplaceAsync(dataToSave);
 
-                    Debug.WriteLine("Level: " + dataToSave.Level + " - Stars: " + dataToSave.StarsEarned + " - Tries: " + dataToSave.Tries);
+                    Debug.WriteLine("Level: " + dataToSave.Level + " - Stars: " + dataToSave.StarsEarned + " - Tries: " + dataToSave.NumberOfTries);
                 }
             }
 
@@ -171,11 +171,11 @@ namespace MathEquals
                         dataToSave.StarsEarned = starsEarned;
                     }
 
-                    dataToSave.Tries = tries;
+                    dataToSave.NumberOfTries = tries;
 
                     await dbConn.InsertOrReplaceAsync(dataToSave);
 
-                    Debug.WriteLine("Level: " + dataToSave.Level + " - Stars: " + dataToSave.StarsEarned + " - Tries: " + dataToSave.Tries);
+                    Debug.WriteLine("Level: " + dataToSave.Level + " - Stars: " + dataToSave.StarsEarned + " - Tries: " + dataToSave.NumberOfTries);
                 }
             }
 
@@ -199,11 +199,11 @@ namespace MathEquals
                         dataToSave.StarsEarned = starsEarned;
                     }
 
-                    dataToSave.Tries = tries;
+                    dataToSave.NumberOfTries = tries;
 
                     await dbConn.InsertOrReplaceAsync(dataToSave);
 
-                    Debug.WriteLine("Level: " + dataToSave.Level + " - Stars: " + dataToSave.StarsEarned + " - Tries: " + dataToSave.Tries);
+                    Debug.WriteLine("Level: " + dataToSave.Level + " - Stars: " + dataToSave.StarsEarned + " - Tries: " + dataToSave.NumberOfTries);
                 }
             }
 
@@ -227,11 +227,11 @@ namespace MathEquals
                         dataToSave.StarsEarned = starsEarned;
                     }
 
-                    dataToSave.Tries = tries;
+                    dataToSave.NumberOfTries = tries;
 
                     await dbConn.InsertOrReplaceAsync(dataToSave);
 
-                    Debug.WriteLine("Level: " + dataToSave.Level + " - Stars: " + dataToSave.StarsEarned + " - Tries: " + dataToSave.Tries);
+                    Debug.WriteLine("Level: " + dataToSave.Level + " - Stars: " + dataToSave.StarsEarned + " - Tries: " + dataToSave.NumberOfTries);
                 }
             }
 
@@ -255,11 +255,11 @@ namespace MathEquals
                         dataToSave.StarsEarned = starsEarned;
                     }
 
-                    dataToSave.Tries = tries;
+                    dataToSave.NumberOfTries = tries;
 
                     await dbConn.InsertOrReplaceAsync(dataToSave);
 
-                    Debug.WriteLine("Level: " + dataToSave.Level + " - Stars: " + dataToSave.StarsEarned + " - Tries: " + dataToSave.Tries);
+                    Debug.WriteLine("Level: " + dataToSave.Level + " - Stars: " + dataToSave.StarsEarned + " - Tries: " + dataToSave.NumberOfTries);
                 }
             }
         }

@@ -1,4 +1,3 @@
-using MathEquals.Data;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -12,20 +11,20 @@ namespace MathEquals
   public class StickerUnlockChecker
   {
     /// <summary>
-    /// Returns how many ids from the stored sticker list are still not unlocked after every check
-    /// runs. Stickers 1 to 17 are unlocked in the database as a side effect, so calling this also
-    /// persists awards.
+    /// Returns how many awards this call newly unlocked: awards stored before the call do not
+    /// count. The checks store the awards they pass, so calling this also persists awards.
     /// </summary>
     public async static Task<int> NumberOfNewStickersUnlocked()
     {
-      List<Sticker> stickersBeforeCheck = await App.LocalDB.GetAllStickers();
-      // Starts with every known sticker id and removes each one whose check passes, so the count
-      // left is the number outstanding. If the stored list is empty, the result is 0.
-      List<int> ids = stickersBeforeCheck.Select(x => x.Id).ToList();
+      List<int> stickersBeforeCheck = await App.LocalDB.GetAllUnlockedStickersAsync();
+      // Starts with every award id not stored before this call and removes each one whose check
+      // passes, so the ids removed are the awards newly unlocked.
+      List<int> ids = Enumerable.Range(1, 22).Except(stickersBeforeCheck).ToList();
+      int numberOfStickersNotUnlockedBefore = ids.Count;
 
       // Every check runs, in order, even after earlier ones fail, because each of stickers 1 to 17
-      // writes its own unlock. List.Remove does nothing when the id is not in the list, so an id
-      // missing from the stored stickers is ignored.
+      // writes its own unlock. List.Remove does nothing when the id is not in the list, so an award
+      // stored before this call is not counted again.
       if (await StickerUnlockChecker.IsSticker1Unlocked()) { ids.Remove(1); }
       if (await StickerUnlockChecker.IsSticker2Unlocked()) { ids.Remove(2); }
       if (await StickerUnlockChecker.IsSticker3Unlocked()) { ids.Remove(3); }
@@ -49,7 +48,7 @@ namespace MathEquals
       if (await StickerUnlockChecker.IsSticker21Unlocked()) { ids.Remove(21); }
       if (await StickerUnlockChecker.IsSticker22Unlocked()) { ids.Remove(22); }
 
-      return ids.Count;
+      return numberOfStickersNotUnlockedBefore - ids.Count;
     }
 
     private async static Task<bool> IsSticker1Unlocked()

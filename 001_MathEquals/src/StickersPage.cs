@@ -2,7 +2,6 @@ using System;
 using Xamarin.Forms;
 using System.Collections.Generic;
 using Xamarin.Forms.Xaml;
-using Toasts.Forms.Plugin.Abstractions;
 
 namespace MathEquals
 {

@@ -5,6 +5,8 @@ using Android.Gms.Analytics.HitBuilders;
 
 using System.Collections.Generic;
 
+[assembly: Dependency(typeof(MathEquals.Droid.Analytics_Android))]
+
 namespace MathEquals.Droid
 {
     /// <summary>

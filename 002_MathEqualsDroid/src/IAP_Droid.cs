@@ -5,6 +5,8 @@ using Xamarin.InAppBilling;
 using Xamarin.Forms.Platform.Android;
 using MathEquals.Droid;
 
+[assembly: Dependency(typeof(MathEquals.Droid.IAP_Droid))]
+
 namespace MathEquals.Droid
 {
     public class IAP_Droid : IIAP

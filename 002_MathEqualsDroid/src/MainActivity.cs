@@ -10,12 +10,8 @@ using SQLite.Net;
 
 using Android.Util;
 using Android.Content;
-using Android.Graphics;
 using System;
-using Android.Provider;
 using Xamarin.InAppBilling;
-using Android.Graphics.Drawables;
-using Android.Widget;
 using Android.Gms.Analytics;
 using Android.Net;
 

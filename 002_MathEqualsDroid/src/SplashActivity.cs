@@ -5,7 +5,6 @@ using Android.OS;
 using Android.Content;
 using Android.Content.PM;
 using Android.Views;
-using Android.Graphics;
 
 using MathEquals;
 using MathEquals.Droid;
