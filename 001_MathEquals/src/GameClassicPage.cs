@@ -166,7 +166,8 @@ namespace MathEquals
 					DependencyService.Get<IAnalytics>().TrackCategoryUnlocked(GameCategory.Subtract.ToString());
 				}
 			}
-			else if (await LevelUnlockHelper.LevelIsUnlocked(GameCategory.Multiply, 1))
+
+			if (await LevelUnlockHelper.LevelIsUnlocked(GameCategory.Multiply, 1))
 			{
 				if (!await App.LocalDB.IsStickerUnlocked(101))
 				{
@@ -175,7 +176,8 @@ namespace MathEquals
 					DependencyService.Get<IAnalytics>().TrackCategoryUnlocked(GameCategory.Multiply.ToString());
 				}
 			}
-			else if (await LevelUnlockHelper.LevelIsUnlocked(GameCategory.Divide, 1))
+
+			if (await LevelUnlockHelper.LevelIsUnlocked(GameCategory.Divide, 1))
 			{
 				if (!await App.LocalDB.IsStickerUnlocked(102))
 				{
@@ -184,7 +186,8 @@ namespace MathEquals
 					DependencyService.Get<IAnalytics>().TrackCategoryUnlocked(GameCategory.Divide.ToString());
 				}
 			}
-			else if (await LevelUnlockHelper.LevelIsUnlocked(GameCategory.Random, 1))
+
+			if (await LevelUnlockHelper.LevelIsUnlocked(GameCategory.Random, 1))
 			{
 				if (!await App.LocalDB.IsStickerUnlocked(103))
 				{

@@ -119,15 +119,19 @@ namespace MathEquals
             {
                 CategoryAddData dataToSave = null;
 
-                // Only rows already in the table are updated; if no row has this level, nothing is
-                // saved, so level rows must exist beforehand. With duplicate levels the last match
-                // wins.
+                // The level's row is updated, or created when the level is won for the first time.
+                // With duplicate levels the last match wins.
                 foreach (var categoryAddData in CategoryAddDataWithLevelList)
                 {
                     if (categoryAddData.Level == level)
                     {
                         dataToSave = categoryAddData;
                     }
+                }
+
+                if (dataToSave == null)
+                {
+                    dataToSave = new CategoryAddData { Level = level };
                 }
 
                 if (dataToSave != null)
@@ -163,6 +167,11 @@ namespace MathEquals
                     }
                 }
 
+                if (dataToSave == null)
+                {
+                    dataToSave = new CategorySubtractData { Level = level };
+                }
+
                 if (dataToSave != null)
                 {
                     // Setze nur neuen Wert, wenn neue Anzahl größer ist als in der DB
@@ -189,6 +198,11 @@ namespace MathEquals
                     {
                         dataToSave = categoryMultiplyData;
                     }
+                }
+
+                if (dataToSave == null)
+                {
+                    dataToSave = new CategoryMultiplyData { Level = level };
                 }
 
                 if (dataToSave != null)
@@ -219,6 +233,11 @@ namespace MathEquals
                     }
                 }
 
+                if (dataToSave == null)
+                {
+                    dataToSave = new CategoryDivideData { Level = level };
+                }
+
                 if (dataToSave != null)
                 {
                     // Setze nur neuen Wert, wenn neue Anzahl größer ist als in der DB
@@ -245,6 +264,11 @@ namespace MathEquals
                     {
                         dataToSave = categoryRandomData;
                     }
+                }
+
+                if (dataToSave == null)
+                {
+                    dataToSave = new CategoryRandomData { Level = level };
                 }
 
                 if (dataToSave != null)
@@ -466,11 +490,16 @@ namespace MathEquals
         #region Stickers
 
         /// <summary>
-        /// Stores a sticker as newly earned with the current local time; re-unlocking an existing
-        /// id replaces its row and marks it new again.
+        /// Stores a sticker as newly earned with the current local time; a sticker already stored
+        /// keeps its first earn date and its "new" state.
         /// </summary>
         public async Task UnlockNewStickerAsync(int stickerId)
         {
+            if (await IsStickerUnlocked(stickerId))
+            {
+                return;
+            }
+
             // Any database error is swallowed, so callers cannot tell whether the sticker was
             // stored.
             try

@@ -244,12 +244,14 @@ namespace MathEquals
 
     private async static Task<bool> IsSticker18Unlocked()
     {
-      // Stickers 18 to 22 are counted as unlocked when every level of one category has been
-      // played, but unlike the star checks, this check never calls UnlockNewStickerAsync.
+      // Stickers 18 to 22 are unlocked when every level of one category has been played.
       bool didWin = await App.LocalDB.DidPlayedAllLevelsForCategory(GameCategory.Add);
 
       if (didWin)
+      {
+        await App.LocalDB.UnlockNewStickerAsync(18);
         return true;
+      }
       else return false;
     }
 
@@ -258,7 +260,10 @@ namespace MathEquals
       bool didWin = await App.LocalDB.DidPlayedAllLevelsForCategory(GameCategory.Subtract);
 
       if (didWin)
+      {
+        await App.LocalDB.UnlockNewStickerAsync(19);
         return true;
+      }
       else return false;
     }
 
@@ -267,7 +272,10 @@ namespace MathEquals
       bool didWin = await App.LocalDB.DidPlayedAllLevelsForCategory(GameCategory.Multiply);
 
       if (didWin)
+      {
+        await App.LocalDB.UnlockNewStickerAsync(20);
         return true;
+      }
       else return false;
     }
 
@@ -276,7 +284,10 @@ namespace MathEquals
       bool didWin = await App.LocalDB.DidPlayedAllLevelsForCategory(GameCategory.Divide);
 
       if (didWin)
+      {
+        await App.LocalDB.UnlockNewStickerAsync(21);
         return true;
+      }
       else return false;
     }
 
@@ -287,7 +298,10 @@ namespace MathEquals
       bool didWin = await App.LocalDB.DidPlayedAllLevelsForCategory(GameCategory.Random);
 
       if (didWin)
+      {
+        await App.LocalDB.UnlockNewStickerAsync(22);
         return true;
+      }
       else return false;
     }
   }

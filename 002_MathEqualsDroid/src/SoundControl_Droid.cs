@@ -40,8 +40,8 @@ namespace MathEquals.Droid
 
         public bool IsSoundEnabled()
         {
-            // Always reports sound as off, whatever was stored, so PlaySound_Droid plays nothing.
-            return false;
+            // Sound is on unless it was disabled; nothing stored means on.
+            return !sharedPreferences.GetBoolean("SoundDisabled", false);
         }
     }
 }

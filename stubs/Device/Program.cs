@@ -27,6 +27,8 @@ namespace MathEquals.Device
         static int Main(string[] args)
         {
             Looper.MainLooper.Prepare();
+            // The app's data folder, where the app keeps its database and preferences.
+            Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments, Environment.SpecialFolderOption.Create);
             var app = Assembly.Load("MathEqualsDroid");
             var launcher = app.GetTypes().First(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true);
             Looper.MainLooper.Post(() => Activity.Launch(launcher));
@@ -65,8 +67,8 @@ namespace MathEquals.Device
             else if (command.StartsWith("tap "))
             {
                 string what = command.Substring(4).Trim();
-                Entry entry = int.TryParse(what, out int number) && number >= 1 && number <= Entries.Count
-                    ? Entries[number - 1]
+                Entry entry = int.TryParse(what, out int number)
+                    ? (number >= 1 && number <= Entries.Count ? Entries[number - 1] : null)
                     : Entries.FirstOrDefault(e => string.Equals(e.Text, what, StringComparison.OrdinalIgnoreCase))
                       ?? Entries.FirstOrDefault(e => e.Text.IndexOf(what, StringComparison.OrdinalIgnoreCase) >= 0);
                 if (entry == null)
@@ -88,13 +90,26 @@ namespace MathEquals.Device
             for (int pass = 0; pass < 3 && clock.Elapsed.TotalSeconds < 30; pass++)
             {
                 bool worked = false;
+                bool shownWhileWaiting = false;
                 var quietSince = clock.Elapsed;
                 while (clock.Elapsed.TotalSeconds < 30)
                 {
-                    if (Looper.MainLooper.RunOnce(5) || Looper.MainLooper.PendingOperations > Forms.Dialogs.Count)
+                    if (Looper.MainLooper.RunOnce(5))
                     {
                         worked = true;
                         quietSince = clock.Elapsed;
+                    }
+                    else if (Looper.MainLooper.PendingOperations > Forms.Dialogs.Count)
+                    {
+                        // The app waits on its own pause (such as a wrong pair still showing):
+                        // the screen is shown as it stands, once, while it waits.
+                        worked = true;
+                        if (!shownWhileWaiting && (clock.Elapsed - quietSince).TotalMilliseconds > 200 && FormsApplicationActivity.CurrentPage != null)
+                        {
+                            shownWhileWaiting = true;
+                            FormsApplicationActivity.LayoutCurrentPage();
+                            PrintScreen("--- waiting");
+                        }
                     }
                     else if ((clock.Elapsed - quietSince).TotalMilliseconds > 30)
                         break;
@@ -105,7 +120,7 @@ namespace MathEquals.Device
             }
         }
 
-        static void PrintScreen()
+        static void PrintScreen(string closingLine = "---")
         {
             Entries.Clear();
             var lines = new List<string>();
@@ -131,7 +146,7 @@ namespace MathEquals.Device
                 Walk(page, lines);
             }
             Console.WriteLine(string.Join(Environment.NewLine, lines));
-            Console.WriteLine("---");
+            Console.WriteLine(closingLine);
         }
 
         static void Answer(object dialog, Action setResult)
