@@ -161,11 +161,9 @@ namespace MathEquals
 			};
 			topPopUpGrid.Children.Add (grid1, 1, 0);
 			topPopUpGrid.Children.Add (grid2, 3, 0);
-			// Next level is offered only below level 25. At 25 the next-level cell stays empty but
-			// its column is still reserved, so close and restart keep the same positions.
-			if (_level < 25) {
-				topPopUpGrid.Children.Add (grid3, 5, 0);
-			}
+			// Next level is offered at every level; after level 25 the page shows the completion
+			// alert instead of another level.
+			topPopUpGrid.Children.Add (grid3, 5, 0);
 
 			// Four equal rows: title, message, stars, buttons.
 			var stackLayoutPopUpResult = new Grid (){ 

@@ -101,7 +101,8 @@ namespace MathEquals.Tests
             return Regex.Matches(Screen, @"^\[(\d+)\] (.*)$", RegexOptions.Multiline).Select(m => m.Groups[2].Value.TrimEnd('\r')).ToList();
         }
 
-        public void Dispose()
+        /// <summary>Quits the device; the app's data stays in Home.</summary>
+        public void Quit()
         {
             if (!_process.HasExited)
             {
@@ -110,6 +111,11 @@ namespace MathEquals.Tests
                 if (!_process.WaitForExit(20000))
                     _process.Kill();
             }
+        }
+
+        public void Dispose()
+        {
+            Quit();
             _process.Dispose();
         }
     }
