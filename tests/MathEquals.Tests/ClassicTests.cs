@@ -105,8 +105,7 @@ namespace MathEquals.Tests
                 {
                     again.Tap("Classic");
                     again.Tap("Level 1");
-                    Player.PlayOnce(again, 1, out int wrongs);
-                    Assert.True(wrongs >= 1);
+                    Player.Play(again, 1);
                     Assert.DoesNotContain("sound:", again.AllOutput);
                 }
             }

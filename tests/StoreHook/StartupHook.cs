@@ -5,7 +5,7 @@ using Xamarin.InAppBilling;
 /// Loaded by a test into the device process (DOTNET_STARTUP_HOOKS): gives the store the product
 /// in TEST_STORE_PRODUCT ("id price") and, with TEST_STORE_PURCHASE set, a purchase of it.
 /// </summary>
-internal class StartupHook
+public class StartupHook
 {
     public static void Initialize()
     {
