@@ -7,17 +7,6 @@ namespace MathEquals.Tests
     /// <summary>Classic mode on the device: level selection, play, progress and awards.</summary>
     public class ClassicTests
     {
-        /// <summary>A fresh install that has run once (free version stored), then quit.</summary>
-        static string Installed(params object[] rows)
-        {
-            using (var device = new DeviceSession())
-            {
-                device.Quit();
-                Player.Given(device, rows);
-                return device.Home;
-            }
-        }
-
         [Fact]
         public void LevelSelectionShowsLocksAndAnswersLockedWithAnAlert()
         {
@@ -114,7 +103,7 @@ namespace MathEquals.Tests
         [Fact]
         public void StarsFollowTheWrongAnswersAgainstTheLimitAndOnlyRise()
         {
-            string home = Installed(Player.Levels<CategoryAddData>(1, 3).ToArray());
+            string home = Player.Installed(Player.Levels<CategoryAddData>(1, 3).ToArray());
             using (var device = new DeviceSession(home))
             {
                 device.Tap("Classic");
@@ -136,7 +125,7 @@ namespace MathEquals.Tests
         [Fact]
         public void NextLevelOpensTheNextOneAndLevel25EndsTheCategory()
         {
-            string home = Installed(Player.Levels<CategoryAddData>(1, 24).ToArray());
+            string home = Player.Installed(Player.Levels<CategoryAddData>(1, 24).ToArray());
             using (var device = new DeviceSession(home))
             {
                 device.Tap("Classic");
@@ -156,7 +145,7 @@ namespace MathEquals.Tests
         [Fact]
         public void Level20OfSubtractAnnouncesMultiplyOnce()
         {
-            string home = Installed(Player.Levels<CategoryAddData>(1, 20).Concat(Player.Levels<CategorySubtractData>(1, 19))
+            string home = Player.Installed(Player.Levels<CategoryAddData>(1, 20).Concat(Player.Levels<CategorySubtractData>(1, 19))
                 .Concat(new object[] { new Sticker { StickerId = 100, EarnDate = System.DateTime.Now } }).ToArray());
             using (var device = new DeviceSession(home))
             {
@@ -178,7 +167,7 @@ namespace MathEquals.Tests
         [Fact]
         public void AllLevelsOfACategoryEarnTheirAwardShownOnTheAwardsPage()
         {
-            string home = Installed(Player.Levels<CategoryAddData>(1, 25, 1).ToArray());
+            string home = Player.Installed(Player.Levels<CategoryAddData>(1, 25, 1).ToArray());
             using (var device = new DeviceSession(home))
             {
                 device.Tap("Classic");

@@ -101,12 +101,20 @@ namespace MathEquals.Tests
             return output;
         }
 
-        /// <summary>Writes rows into the database of an installed app (the app not running).</summary>
-        public static void Given(DeviceSession installed, params object[] rows)
+        /// <summary>
+        /// A fresh install that has run once (free version stored), then quit, with these rows
+        /// written into its database; returns its HOME.
+        /// </summary>
+        public static string Installed(params object[] rows)
         {
-            var connection = new SQLiteConnectionWithLock(null, new SQLiteConnectionString(installed.DatabasePath, false));
-            foreach (var row in rows)
-                connection.InsertOrReplace(row);
+            using (var device = new DeviceSession())
+            {
+                device.Quit();
+                var connection = new SQLiteConnectionWithLock(null, new SQLiteConnectionString(device.DatabasePath, false));
+                foreach (var row in rows)
+                    connection.InsertOrReplace(row);
+                return device.Home;
+            }
         }
 
         public static IEnumerable<object> Levels<T>(int from, int to, int stars = 3) where T : new()

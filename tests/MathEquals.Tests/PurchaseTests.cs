@@ -21,16 +21,6 @@ namespace MathEquals.Tests
             };
         }
 
-        static string Installed(params object[] rows)
-        {
-            using (var device = new DeviceSession())
-            {
-                device.Quit();
-                Player.Given(device, rows);
-                return device.Home;
-            }
-        }
-
         [Fact]
         public void AFreeUserGetsNoPriceAnErrorOnPurchaseAndNothingOnRestore()
         {
@@ -61,7 +51,7 @@ namespace MathEquals.Tests
         [Fact]
         public void RestoringAPurchaseUnlocksTheFullVersionForGood()
         {
-            string home = Installed(Player.Levels<CategoryAddData>(1, 10).ToArray());
+            string home = Player.Installed(Player.Levels<CategoryAddData>(1, 10).ToArray());
             using (var device = new DeviceSession(home, Paid()))
             {
                 device.Tap("[unlock_48]");
@@ -94,7 +84,7 @@ namespace MathEquals.Tests
         [Fact]
         public void AFreeUserIsLedToThePurchasePage()
         {
-            string home = Installed(Player.Levels<CategoryAddData>(1, 10).ToArray());
+            string home = Player.Installed(Player.Levels<CategoryAddData>(1, 10).ToArray());
             using (var device = new DeviceSession(home))
             {
                 Assert.Contains("--- PurchasePage", device.Tap("Two players"));
