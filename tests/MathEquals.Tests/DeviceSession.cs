@@ -18,9 +18,11 @@ namespace MathEquals.Tests
         static readonly string Root = FindRoot();
         readonly Process _process;
         readonly StringBuilder _all = new StringBuilder();
+        bool _ownsHome;
 
         public DeviceSession(string home = null, Dictionary<string, string> environment = null, bool offline = false)
         {
+            _ownsHome = home == null;
             Home = home ?? Directory.CreateTempSubdirectory("mathequals-home-").FullName;
             string configuration = new DirectoryInfo(Path.TrimEndingDirectorySeparator(AppContext.BaseDirectory)).Parent.Name;
             string device = Path.Combine(Root, "stubs", "Device", "bin", configuration, "net10.0", "Device.dll");
@@ -113,10 +115,19 @@ namespace MathEquals.Tests
             }
         }
 
+        /// <summary>Leaves the app's data in Home for a later session.</summary>
+        public string KeepHome()
+        {
+            _ownsHome = false;
+            return Home;
+        }
+
         public void Dispose()
         {
             Quit();
             _process.Dispose();
+            if (_ownsHome)
+                Directory.Delete(Home, true);
         }
     }
 }

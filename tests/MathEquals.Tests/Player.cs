@@ -113,7 +113,7 @@ namespace MathEquals.Tests
                 var connection = new SQLiteConnectionWithLock(null, new SQLiteConnectionString(device.DatabasePath, false));
                 foreach (var row in rows)
                     connection.InsertOrReplace(row);
-                return device.Home;
+                return device.KeepHome();
             }
         }
 
