@@ -33,8 +33,6 @@ namespace Android.App
 
         public Resources Resources { get; } = new Resources();
 
-        public int ContentViewResourceId { get; private set; }
-
         /// <summary>Starts an activity as the launcher does: created, started and resumed.</summary>
         public static void Launch(Type activityType)
         {
@@ -96,9 +94,9 @@ namespace Android.App
             Looper.MainLooper.Post(() => OnActivityResult(requestCode, resultCode, data));
         }
 
+        /// <summary>The layout is plain: the device shows the Forms pages only.</summary>
         public void SetContentView(int layoutResID)
         {
-            ContentViewResourceId = layoutResID;
         }
 
         public void RunOnUiThread(Action action)
