@@ -202,7 +202,7 @@ namespace MathEquals
 			{
 				var notificator = DependencyService.Get<IToastNotificator>();
 
-				await notificator.Notify(ToastNotificationType.Error,
+				await notificator.Notify(ToastNotificationType.Success,
 										 "Game category unlocked!",
 										 "You have unlocked game category " + newCategory,
 										 TimeSpan.FromSeconds(5));

@@ -265,22 +265,27 @@ namespace MathEquals
                 gameCellsClicked.Add (myGameCell);
                 numberOfClicks++;
 
-                // Nothing happens until the second card of a pair is collected. The list and
-                // counter are cleared only after the pair is judged, so the first click of a pair
-                // just waits here.
+                // Nothing happens until the second card of a pair is collected, so the first
+                // click of a pair just waits here.
                 if (numberOfClicks == 2) {
                     _tries++;
+
+                    // A new list is assigned instead of clearing the old one, before any await, so
+                    // cards clicked while a wrong pair still shows start the next pair.
+                    List<GameCell> pair = gameCellsClicked;
+                    gameCellsClicked = new List<GameCell> ();
+                    numberOfClicks = 0;
 
                     // Cards match on their computed integer value, not on the dictionary key/value
                     // pairing. So any two cards whose expressions evaluate to the same number
                     // count as a pair, for example two different sums with the same result.
-                    int value1 = StringExpressionHelper.GetIntValueFromExpression(gameCellsClicked[0].Value);
-                    int value2 = StringExpressionHelper.GetIntValueFromExpression(gameCellsClicked[1].Value);
+                    int value1 = StringExpressionHelper.GetIntValueFromExpression(pair[0].Value);
+                    int value2 = StringExpressionHelper.GetIntValueFromExpression(pair[1].Value);
 
                     if (value1 == value2) {
 
-                        for (int i = 0; i < gameCellsClicked.Count; i++) {
-                            gameCellsClicked [i].FadeAway ();
+                        for (int i = 0; i < pair.Count; i++) {
+                            pair [i].FadeAway ();
                         }
 
                         // One riddle is one matched pair. The round is won when the count of
@@ -303,8 +308,8 @@ namespace MathEquals
                         // turn back over. Removing it would flip the card back before it is
                         // visible.
                         await Task.Delay (1000);
-                        for (int i = 0; i < gameCellsClicked.Count; i++) {
-                            gameCellsClicked [i].RotateBack ();
+                        for (int i = 0; i < pair.Count; i++) {
+                            pair [i].RotateBack ();
                         }
 
                         // The hourglass receives the running total, not an increment, so it must
@@ -321,12 +326,6 @@ namespace MathEquals
                         // losing pair.
                         DependencyService.Get<IPlaySound> ().PlayFlipBack ();
                     }
-
-                    // A new list is assigned instead of clearing the old one. The loops above have
-                    // already finished with the old list, and the next pair starts from an empty
-                    // selection.
-                    gameCellsClicked = new List<GameCell> ();
-                    numberOfClicks = 0;
 
 
 

@@ -141,19 +141,18 @@ namespace MathEquals
                         stars = randomData.StarsEarned;
                 }
                 // Star counts outside 1 to 3, including 0, leave the gray images from the
-                // constructor in place. A count of 1 or 2 shows the remaining slots as star_50
-                // instead of star_gray_50.
+                // constructor in place. A count of 1 or 2 keeps the remaining slots gray.
                 if (stars == 1)
                 {
                     _imageStar1.Source = "star_48.png";
-                    _imageStar2.Source = "star_50.png";
-                    _imageStar3.Source = "star_50.png";
+                    _imageStar2.Source = "star_gray_50.png";
+                    _imageStar3.Source = "star_gray_50.png";
                 }
                 else if (stars == 2)
                 {
                     _imageStar1.Source = "star_48.png";
                     _imageStar2.Source = "star_48.png";
-                    _imageStar3.Source = "star_50.png";
+                    _imageStar3.Source = "star_gray_50.png";
                 }
                 else if (stars == 3)
                 {

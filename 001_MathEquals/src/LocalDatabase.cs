@@ -46,14 +46,15 @@ namespace MathEquals
                     return new SQLiteConnectionWithLock(sqlitePlatform, new SQLiteConnectionString(dbPath, false));
                 };
                 dbConn = new SQLiteAsyncConnection(connectionFunction);
-                // Table creation is started but not awaited, so the constructor returns before the
-                // tables surely exist; CreateTable keeps existing tables and rows.
-                dbConn.CreateTableAsync<CategoryAddData>();
-                dbConn.CreateTableAsync<CategorySubtractData>();
-                dbConn.CreateTableAsync<CategoryMultiplyData>();
-                dbConn.CreateTableAsync<CategoryDivideData>();
-                dbConn.CreateTableAsync<CategoryRandomData>();
-                dbConn.CreateTableAsync<Sticker>();
+                // The constructor waits for table creation, so the tables exist before the first
+                // query and a creation error is thrown here; CreateTable keeps existing tables and
+                // rows.
+                dbConn.CreateTableAsync<CategoryAddData>().Wait();
+                dbConn.CreateTableAsync<CategorySubtractData>().Wait();
+                dbConn.CreateTableAsync<CategoryMultiplyData>().Wait();
+                dbConn.CreateTableAsync<CategoryDivideData>().Wait();
+                dbConn.CreateTableAsync<CategoryRandomData>().Wait();
+                dbConn.CreateTableAsync<Sticker>().Wait();
             }
         }
 

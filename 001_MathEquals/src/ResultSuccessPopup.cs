@@ -66,17 +66,17 @@ namespace MathEquals
 			gridStarsEarned.Children.Add (star2Image, 1, 0);
 			gridStarsEarned.Children.Add (star3Image, 2, 0);
 
-			// star_48 marks an earned star and star_50 an unearned one, filled left to right. Any
-			// count outside 1 to 3 leaves all three images without a source, so the row shows
+			// star_48 marks an earned star and star_gray_50 an unearned one, filled left to right.
+			// Any count outside 1 to 3 leaves all three images without a source, so the row shows
 			// empty.
 			if (starsEarned == 1) {
 				star1Image.Source = "star_48.png";
-				star2Image.Source = "star_50.png";
-				star3Image.Source = "star_50.png";
+				star2Image.Source = "star_gray_50.png";
+				star3Image.Source = "star_gray_50.png";
 			} else if (starsEarned == 2) {
 				star1Image.Source = "star_48.png";
 				star2Image.Source = "star_48.png";
-				star3Image.Source = "star_50.png";
+				star3Image.Source = "star_gray_50.png";
 			} else if (starsEarned == 3) {
 				star1Image.Source = "star_48.png";
 				star2Image.Source = "star_48.png";

@@ -104,11 +104,11 @@ namespace MathEquals
             // and the bar would not split.
             var newWidth = _progressBar.Bounds.Width*(percentagePlayerTwo/100);
             _newPosition = _backgroundProgressBar.Bounds;
-            // The full red width is kept so later updates measure from it rather than from an
-            // already-shrunk box.
-            _originalSize = _backgroundProgressBar.Bounds;
+            // The full width is taken from the blue box, which is never moved, so neither this
+            // split nor later updates measure from a red box that an earlier game shrank.
+            _originalSize = _progressBar.Bounds;
             // Example: a 300-wide bar at 50 percent leaves the red box 150 wide.
-            _newPosition.Width = _backgroundProgressBar.Width - newWidth;
+            _newPosition.Width = _originalSize.Width - newWidth;
 
             Device.BeginInvokeOnMainThread(async () =>
             {

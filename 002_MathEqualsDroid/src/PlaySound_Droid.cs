@@ -21,8 +21,9 @@ namespace MathEquals.Droid
             // Checked on every call, so a change to the setting takes effect with the next sound.
             if (isSoundEnabled)
             {
-                // Creates a new player per call and never releases it.
+                // Creates a new player per call and releases it once the sound has played.
                 var player = MediaPlayer.Create(global::Xamarin.Forms.Forms.Context, Resource.Raw.ButtonFlip);
+                player.Completion += (sender, e) => player.Release();
                 player.Start();
             }
         }
@@ -35,6 +36,7 @@ namespace MathEquals.Droid
             if (isSoundEnabled)
             {
                 var player = MediaPlayer.Create(global::Xamarin.Forms.Forms.Context, Resource.Raw.ButtonFlip);
+                player.Completion += (sender, e) => player.Release();
                 player.Start();
             }
         }

@@ -19,8 +19,9 @@ public class TableSectionHeaderRenderer : TextCellRenderer
     protected override global::Android.Views.View GetCellCore(Cell item, global::Android.Views.View convertView, ViewGroup parent, Android.Content.Context context)
     {
         // Assumes the base renderer returns a ViewGroup; any other view type becomes null and the
-        // empty-text branch would throw.
-        var convertView2 = (base.GetCellCore(item, convertView, parent, context)) as ViewGroup;
+        // empty-text branch would throw. A recycled view that was collapsed has lost its children,
+        // so the base renderer builds a new one instead.
+        var convertView2 = (base.GetCellCore(item, convertView != null && convertView.Visibility == ViewStates.Gone ? null : convertView, parent, context)) as ViewGroup;
 
         // Assumes item is a TextCell; any other cell type makes this cast null and throws.
         if (String.IsNullOrEmpty((item as TextCell).Text))

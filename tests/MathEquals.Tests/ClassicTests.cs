@@ -103,13 +103,14 @@ namespace MathEquals.Tests
         [Fact]
         public void StarsFollowTheWrongAnswersAgainstTheLimitAndOnlyRise()
         {
-            string home = Player.Installed(Player.Levels<CategoryAddData>(1, 3).ToArray());
+            string home = Player.Installed(Player.Levels<CategoryAddData>(1, 2).Concat(Player.Levels<CategoryAddData>(3, 3, 2)).ToArray());
             using (var device = new DeviceSession(home))
             {
-                device.Tap("Classic");
+                Assert.Contains("Level 3 [star_48 star_48 star_gray_50]", device.Tap("Classic"));
                 device.Tap("Level 4");
                 Player.Play(device, 3, true);
                 Assert.Contains("you've earned 2 stars", device.Screen);
+                Assert.Contains("[star_48]\n[star_48]\n[star_gray_50]", device.Screen);
                 device.Tap("[redo_48]");
                 Assert.Contains("Category: Add - Level: 4", device.Screen);
                 Player.Play(device, 4, true);

@@ -73,6 +73,10 @@ namespace MathEquals.Tests
             var titled = (ViewGroup)((CellRenderer)System.Activator.CreateInstance(rendererType)).GetCell(new TableSectionHeader { Text = "Awards" }, null, null, null);
             Assert.Equal(ViewStates.Visible, titled.Visibility);
             Assert.NotEqual(0, titled.ChildCount);
+
+            var recycled = (ViewGroup)((CellRenderer)System.Activator.CreateInstance(rendererType)).GetCell(new TableSectionHeader { Text = "Awards" }, empty, null, null);
+            Assert.Equal(ViewStates.Visible, recycled.Visibility);
+            Assert.NotEqual(0, recycled.ChildCount);
         }
     }
 }

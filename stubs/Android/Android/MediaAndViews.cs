@@ -22,9 +22,18 @@ namespace Android.Media
             return new MediaPlayer(ResourceName(resid));
         }
 
+        /// <summary>Raised once the sound has played to its end.</summary>
+        public event EventHandler Completion;
+
         public void Start()
         {
             Console.WriteLine("sound: " + _resourceName + " played");
+            Completion?.Invoke(this, EventArgs.Empty);
+        }
+
+        /// <summary>Frees the native player; this stand-in holds nothing native.</summary>
+        public void Release()
+        {
         }
 
         /// <summary>The name of the resource with this id in the app's Resource class.</summary>

@@ -354,6 +354,9 @@ namespace Xamarin.Forms.Platform.Android
     {
         protected override global::Android.Views.View GetCellCore(Cell item, global::Android.Views.View convertView, global::Android.Views.ViewGroup parent, global::Android.Content.Context context)
         {
+            // A recycled row is reused as it stands; only its text would be set again.
+            if (convertView is global::Android.Views.ViewGroup recycled)
+                return recycled;
             var view = new global::Android.Views.ViewGroup(context);
             view.AddView(new global::Android.Views.View(context));
             view.AddView(new global::Android.Views.View(context));
