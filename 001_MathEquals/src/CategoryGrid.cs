@@ -12,11 +12,11 @@ namespace MathEquals
     {
         public CategoryGrid(GameCategory gameCategory)
         {
-            CategoryCell categoryCellOne = new CategoryCell(GameCategory.Add);
-            CategoryCell categoryCellTwo = new CategoryCell(GameCategory.Subtract);
-            CategoryCell categoryCellThree = new CategoryCell(GameCategory.Multiply);
-            CategoryCell categoryCellFour = new CategoryCell(GameCategory.Divide);
-            CategoryCell categoryCellFive = new CategoryCell(GameCategory.Random);
+            CategoryCell categoryCellAdd = new CategoryCell(GameCategory.Add);
+            CategoryCell categoryCellSubtract = new CategoryCell(GameCategory.Subtract);
+            CategoryCell categoryCellMultiply = new CategoryCell(GameCategory.Multiply);
+            CategoryCell categoryCellDivide = new CategoryCell(GameCategory.Divide);
+            CategoryCell categoryCellRandom = new CategoryCell(GameCategory.Random);
 
 			// A category outside these five cases leaves no tile highlighted.
 			switch(gameCategory)
@@ -25,21 +25,21 @@ namespace MathEquals
 			case GameCategory.Add:
 				// Each CategoryCell's own async lock check also sets BackgroundColor when it
 				// finishes, so the colour shown depends on which assignment runs last.
-				categoryCellOne.BackgroundColor = ColorHelper.AppColorUnlockedBlue;
+				categoryCellAdd.BackgroundColor = ColorHelper.AppColorUnlockedBlue;
 				break;
 			case GameCategory.Subtract:
-				categoryCellTwo.BackgroundColor = ColorHelper.AppColorUnlockedBlue;
+				categoryCellSubtract.BackgroundColor = ColorHelper.AppColorUnlockedBlue;
 				break;
 			case GameCategory.Multiply:
-				categoryCellThree.BackgroundColor = ColorHelper.AppColorUnlockedBlue;
+				categoryCellMultiply.BackgroundColor = ColorHelper.AppColorUnlockedBlue;
 				break;
 
 			case GameCategory.Divide:
-				categoryCellFour.BackgroundColor = ColorHelper.AppColorUnlockedBlue;
+				categoryCellDivide.BackgroundColor = ColorHelper.AppColorUnlockedBlue;
 				break;
 
 			case GameCategory.Random:
-				categoryCellFive.BackgroundColor = ColorHelper.AppColorUnlockedBlue;
+				categoryCellRandom.BackgroundColor = ColorHelper.AppColorUnlockedBlue;
 				break;
 
 
@@ -62,11 +62,11 @@ namespace MathEquals
             ColumnDefinitions.Add(new ColumnDefinition{Width = new GridLength(1, GridUnitType.Star)});
             ColumnDefinitions.Add(new ColumnDefinition{Width = new GridLength(1, GridUnitType.Star)});
 
-            Children.Add(categoryCellOne, 0, 0);
-            Children.Add(categoryCellTwo, 1, 0);
-            Children.Add (categoryCellThree, 2, 0);
-            Children.Add (categoryCellFour, 3, 0);
-            Children.Add(categoryCellFive, 4, 0);
+            Children.Add(categoryCellAdd, 0, 0);
+            Children.Add(categoryCellSubtract, 1, 0);
+            Children.Add (categoryCellMultiply, 2, 0);
+            Children.Add (categoryCellDivide, 3, 0);
+            Children.Add(categoryCellRandom, 4, 0);
          
         }
     }

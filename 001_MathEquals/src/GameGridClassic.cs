@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using MathEquals;
 using Xamarin.Forms;
 
 namespace MathEquals
@@ -183,8 +182,8 @@ namespace MathEquals
             // This starts at the number of pairs, that is, half the card count. It is decremented
             // once per correct match.
             _numberOfRiddlesLeft = numberOfTiles / 2;
-            int rowReset = 0;
-            int columnReset = 0;
+            int row = 0;
+            int column = 0;
 
             foreach (string card in allCardValues) {
                 
@@ -194,38 +193,38 @@ namespace MathEquals
                 GameCell gameCell = new GameCell (card,numberOfTiles,false);
                 gameCell.GameCellClicked += HandleGameCellClicked;
 
-                gameGrid.Children.Add (gameCell, columnReset, rowReset);
+                gameGrid.Children.Add (gameCell, column, row);
 
-                // rowMax is the number of cells placed per row before wrapping. It must equal the
-                // column count defined for the same tile count above. For example, 20 tiles fill 5
-                // columns across 4 rows, and 30 tiles fill 6 columns across 5 rows.
-                int rowMax = 1;
+                // cellsPerRow is the number of cells placed per row before wrapping. It must equal
+                // the column count defined for the same tile count above. For example, 20 tiles
+                // fill 5 columns across 4 rows, and 30 tiles fill 6 columns across 5 rows.
+                int cellsPerRow = 1;
                 if (numberOfTiles == 4) {
-                    rowMax = 2;
+                    cellsPerRow = 2;
                 } else if (numberOfTiles == 6) {
-                    rowMax = 3;
+                    cellsPerRow = 3;
                 } else if (numberOfTiles == 8) {
-                    rowMax = 4;
+                    cellsPerRow = 4;
                 } else if (numberOfTiles == 12) {
-                    rowMax = 4;
+                    cellsPerRow = 4;
                 } else if (numberOfTiles == 16) {
-                    rowMax = 4;
+                    cellsPerRow = 4;
                 } else if (numberOfTiles == 20) {
-                    rowMax = 5;
+                    cellsPerRow = 5;
                 } else if (numberOfTiles == 24) {
-                    rowMax = 6;
+                    cellsPerRow = 6;
                 } else if (numberOfTiles == 30) {
-                    rowMax = 6;
+                    cellsPerRow = 6;
                 }
 
-                columnReset++;
+                column++;
 
                 // When the column index reaches the row width, placement moves to the first column
                 // of the next row. Cells are therefore laid out left to right, then top to bottom,
                 // in shuffled order.
-                if (columnReset == rowMax) {
-                    rowReset++;
-                    columnReset = 0;
+                if (column == cellsPerRow) {
+                    row++;
+                    column = 0;
                 }
 
             }

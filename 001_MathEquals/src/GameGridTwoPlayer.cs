@@ -50,7 +50,7 @@ namespace MathEquals
 
             // Four rows as in classic mode for the same card count: 16 cards 4 by 4, 20 cards 5
             // per row, 24 cards 6 per row.
-            int rowMax = numberOfCards / 4;
+            int cellsPerRow = numberOfCards / 4;
 
             Grid gameGrid = new Grid { BackgroundColor = Color.Transparent,
                 HorizontalOptions = LayoutOptions.FillAndExpand,
@@ -59,7 +59,7 @@ namespace MathEquals
             for (int row = 0; row < 4; row++) {
                 gameGrid.RowDefinitions.Add (new RowDefinition { Height = new GridLength (1, GridUnitType.Star) });
             }
-            for (int column = 0; column < rowMax; column++) {
+            for (int column = 0; column < cellsPerRow; column++) {
                 gameGrid.ColumnDefinitions.Add (new ColumnDefinition { Width = new GridLength (1, GridUnitType.Star) });
             }
 
@@ -69,7 +69,7 @@ namespace MathEquals
                 GameCell gameCell = new GameCell (allCardValues [i], numberOfCards, true);
                 gameCell.GameCellClicked += HandleGameCellClicked;
 
-                gameGrid.Children.Add (gameCell, i % rowMax, i / rowMax);
+                gameGrid.Children.Add (gameCell, i % cellsPerRow, i / cellsPerRow);
             }
 
             _winBarLayout = new WinBarLayout ();

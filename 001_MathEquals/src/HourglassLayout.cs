@@ -57,23 +57,23 @@ namespace MathEquals
 
         public async Task IncreaseProgress(int tries)
         {
-            var durationOfTimer = _progressBar.Bounds.Height;
+            var progressBarHeight = _progressBar.Bounds.Height;
             // Step size per try. For example, a height of 300 with 10 maximum tries gives 30 per
             // call.
-            var dividedByMaxTriesOfThisLevel = durationOfTimer / _maximumTriesForThisLevel;
+            var stepHeight = progressBarHeight / _maximumTriesForThisLevel;
 
             // A zero width means no step has been taken yet, so this branch only copies the real
             // bounds on the first call, once layout has given them a size.
             if (_newPosition.Width == 0)
             {
                 _newPosition = _backgroundProgressBar.Bounds;
-                _newPosition.Height = _backgroundProgressBar.Height - dividedByMaxTriesOfThisLevel;
+                _newPosition.Height = _backgroundProgressBar.Height - stepHeight;
             }
             else
             {
                 // Later calls shrink the height stored from the previous step instead of the
                 // current bounds, so a step still animating does not cut the next one short.
-                _newPosition.Height = _newPosition.Height - dividedByMaxTriesOfThisLevel;
+                _newPosition.Height = _newPosition.Height - stepHeight;
             }
 
             // LayoutTo animates a view, so it is started on the main thread.

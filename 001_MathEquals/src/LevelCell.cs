@@ -33,8 +33,7 @@ namespace MathEquals
                 HorizontalTextAlignment = TextAlignment.Center,
                 TextColor = Color.Black,
             };
-            // The cast selects the Label overload of the font helper, with size 38.
-            FontHelper.SetRegularFont((Label)_labelLevel, 38);
+            FontHelper.SetRegularFont(_labelLevel, 38);
 
             _imageStar1 = new Image {
                 Source = "star_gray_50.png",
@@ -66,7 +65,7 @@ namespace MathEquals
 
             // Rows weighted 2:1 give the level label two thirds of the inner height and the star
             // strip one third.
-            var gridInsdeCell = new Grid { 
+            var gridInsideCell = new Grid { 
                 RowDefinitions =
                 {
                     new RowDefinition { Height = new GridLength (2, GridUnitType.Star) },
@@ -78,15 +77,15 @@ namespace MathEquals
                 }
             };
 
-            gridInsdeCell.Children.Add(_labelLevel, 0, 0);
-            gridInsdeCell.Children.Add(gridStars, 0, 1);
+            gridInsideCell.Children.Add(_labelLevel, 0, 0);
+            gridInsideCell.Children.Add(gridStars, 0, 1);
 
             HorizontalOptions = LayoutOptions.FillAndExpand;
             VerticalOptions = LayoutOptions.FillAndExpand;
             _grid = new Grid {
                 Children =
                 {
-                    gridInsdeCell
+                    gridInsideCell
                 }
             };
             Content = _grid;

@@ -15,8 +15,8 @@ namespace MathEquals
         /// </summary>
         public async static Task<Boolean> LevelIsUnlocked(GameCategory gameCategory, int level)
         {
-            //This Category is unlocked for give levels
-            int levelsUnlocked = 20;
+            // A category's first level opens once this level of the category before it is finished.
+            int levelToFinishInPreviousCategory = 20;
 
             Boolean isUnlocked = false;
             
@@ -53,7 +53,7 @@ namespace MathEquals
                 {
                     // Categories open in the order addition, subtraction, multiplication,
                     // division, mixed. Subtraction level 1 needs addition level 20 finished.
-                    CategoryAddData categoryData = await App.LocalDB.GetCategoryAddDataWithLevelAsync(levelsUnlocked);
+                    CategoryAddData categoryData = await App.LocalDB.GetCategoryAddDataWithLevelAsync(levelToFinishInPreviousCategory);
 
                     if (categoryData != null)
                     {
@@ -73,7 +73,7 @@ namespace MathEquals
                 else
                 {
                     // Multiplication level 1 needs subtraction level 20 finished.
-                    CategorySubtractData categoryData = await App.LocalDB.GetCategorySubtractDataWithLevelAsync(levelsUnlocked);
+                    CategorySubtractData categoryData = await App.LocalDB.GetCategorySubtractDataWithLevelAsync(levelToFinishInPreviousCategory);
 
                     if (categoryData != null)
                     {
@@ -93,7 +93,7 @@ namespace MathEquals
                 else
                 {
                     // Division level 1 needs multiplication level 20 finished.
-                    CategoryMultiplyData categoryData = await App.LocalDB.GetCategoryMultiplyDataWithLevelAsync(levelsUnlocked);
+                    CategoryMultiplyData categoryData = await App.LocalDB.GetCategoryMultiplyDataWithLevelAsync(levelToFinishInPreviousCategory);
 
                     if (categoryData != null)
                     {
@@ -114,7 +114,7 @@ namespace MathEquals
                 else
                 {
                     // Mixed level 1 needs division level 20 finished.
-                    CategoryDivideData categoryData = await App.LocalDB.GetCategoryDivideDataWithLevelAsync(levelsUnlocked);
+                    CategoryDivideData categoryData = await App.LocalDB.GetCategoryDivideDataWithLevelAsync(levelToFinishInPreviousCategory);
 
                     if (categoryData != null)
                     {

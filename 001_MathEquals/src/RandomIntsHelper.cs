@@ -25,20 +25,20 @@ namespace MathEquals
         {
             Random rand = new Random();
             var randomIntsBelow100 = Enumerable.Range(0, 99).OrderBy(i => rand.Next()).ToArray();
-            var get12ofThem = new int[10];
+            var get10ofThem = new int[10];
             for (int i = 0; i < 10; i++)
-                get12ofThem[i] = randomIntsBelow100[i];
-            return get12ofThem;
+                get10ofThem[i] = randomIntsBelow100[i];
+            return get10ofThem;
         }
 
         public static int[] Get8RandomIntsBelow100()
         {
             Random rand = new Random();
             var randomIntsBelow100 = Enumerable.Range(0, 99).OrderBy(i => rand.Next()).ToArray();
-            var get12ofThem = new int[8];
+            var get8ofThem = new int[8];
             for (int i = 0; i < 8; i++)
-                get12ofThem[i] = randomIntsBelow100[i];
-            return get12ofThem;
+                get8ofThem[i] = randomIntsBelow100[i];
+            return get8ofThem;
         }
     }
 }

@@ -18,7 +18,7 @@ namespace MathEquals
 			_gameCategory = gameCategory;
 			_level = level;
 
-			LabelCustomFont label = new LabelCustomFont () {
+			LabelCustomFont labelTitle = new LabelCustomFont () {
 				VerticalOptions = LayoutOptions.FillAndExpand,
 				HorizontalOptions = LayoutOptions.FillAndExpand,
 				VerticalTextAlignment = TextAlignment.Center,
@@ -26,11 +26,11 @@ namespace MathEquals
 				TextColor = Color.White,
 				Text = "Game over"
 			};
-			FontHelper.SetRegularFont (label, 100f);
+			FontHelper.SetRegularFont (labelTitle, 100f);
 
 			// Left empty, but it still fills the middle of three equal rows, keeping the title and
 			// buttons apart.
-			LabelCustomFont label2 = new LabelCustomFont () {
+			LabelCustomFont labelMessage = new LabelCustomFont () {
 				VerticalOptions = LayoutOptions.FillAndExpand,
 				HorizontalOptions = LayoutOptions.FillAndExpand,
 				VerticalTextAlignment = TextAlignment.Center,
@@ -39,7 +39,7 @@ namespace MathEquals
 				Text = string.Empty
 			};
 
-			FontHelper.SetRegularFont (label2, 60f);
+			FontHelper.SetRegularFont (labelMessage, 60f);
 
 			var imageClose = new Image () {
 				HorizontalOptions = LayoutOptions.End,
@@ -56,12 +56,12 @@ namespace MathEquals
 			};
 			buttonImageClose.Clicked += OnButtonImageCloseClicked;
 
-			var grid1 = new Grid () {
+			var gridClose = new Grid () {
 				HorizontalOptions = LayoutOptions.End,
 				VerticalOptions = LayoutOptions.FillAndExpand
 			};
-			grid1.Children.Add (imageClose);
-			grid1.Children.Add (buttonImageClose);
+			gridClose.Children.Add (imageClose);
+			gridClose.Children.Add (buttonImageClose);
 
 			var imageRestart = new Image () {
 				HorizontalOptions = LayoutOptions.Start,
@@ -75,16 +75,16 @@ namespace MathEquals
 				VerticalOptions = LayoutOptions.FillAndExpand
 			};
 			buttonImageRestart.Clicked += OnButtonImageRestartClicked;
-			var grid2 = new Grid () {
+			var gridRestart = new Grid () {
 				HorizontalOptions = LayoutOptions.FillAndExpand,
 				VerticalOptions = LayoutOptions.FillAndExpand
 			};
-			grid2.Children.Add (imageRestart);
-			grid2.Children.Add (buttonImageRestart);
+			gridRestart.Children.Add (imageRestart);
+			gridRestart.Children.Add (buttonImageRestart);
 
 			// Same layout as the success pop-up without the next-level slot: 70 + 75 + 70 = 215
 			// units of buttons, centred by the two star columns.
-			Grid topPopUpGrid = new Grid () {
+			Grid gridButtons = new Grid () {
 				HorizontalOptions = LayoutOptions.FillAndExpand,
 				VerticalOptions = LayoutOptions.FillAndExpand,
 				RowDefinitions = {
@@ -98,10 +98,10 @@ namespace MathEquals
 					new ColumnDefinition { Width = new GridLength (1, GridUnitType.Star) },
 				}
 			};
-			topPopUpGrid.Children.Add (grid1, 1, 0);
-			topPopUpGrid.Children.Add (grid2, 3, 0);
+			gridButtons.Children.Add (gridClose, 1, 0);
+			gridButtons.Children.Add (gridRestart, 3, 0);
 
-			var stackLayoutFailure = new Grid () { 
+			var gridFailure = new Grid () { 
 				HorizontalOptions = LayoutOptions.FillAndExpand,
 				VerticalOptions = LayoutOptions.FillAndExpand,
 				RowDefinitions = {
@@ -113,11 +113,11 @@ namespace MathEquals
 					new ColumnDefinition () { Width = new GridLength (1, GridUnitType.Star) },
 				}
 			};
-			stackLayoutFailure.Children.Add (label, 0, 0);
-			stackLayoutFailure.Children.Add (label2, 0, 1);
-			stackLayoutFailure.Children.Add (topPopUpGrid, 0, 2);
+			gridFailure.Children.Add (labelTitle, 0, 0);
+			gridFailure.Children.Add (labelMessage, 0, 1);
+			gridFailure.Children.Add (gridButtons, 0, 2);
 
-			Content = stackLayoutFailure;
+			Content = gridFailure;
 			BackgroundColor = ColorHelper.AppColorLightRed;
 			Padding = new Thickness (50);
 			VerticalOptions = LayoutOptions.FillAndExpand;

@@ -19,7 +19,7 @@ namespace MathEquals
 			_gameCategory = gameCategory;
 			_level = level;
 
-			LabelCustomFont label = new LabelCustomFont () {
+			LabelCustomFont labelTitle = new LabelCustomFont () {
 				VerticalOptions = LayoutOptions.FillAndExpand,
 				HorizontalOptions = LayoutOptions.FillAndExpand,
 				VerticalTextAlignment = TextAlignment.Center,
@@ -27,9 +27,9 @@ namespace MathEquals
 				TextColor = ColorHelper.AppColorRed,
 				Text = "Awesome!"
 			};
-			FontHelper.SetRegularFont (label, 100f);
+			FontHelper.SetRegularFont (labelTitle, 100f);
 
-			LabelCustomFont label2 = new LabelCustomFont () {
+			LabelCustomFont labelMessage = new LabelCustomFont () {
 				VerticalOptions = LayoutOptions.FillAndExpand,
 				HorizontalOptions = LayoutOptions.FillAndExpand,
 				VerticalTextAlignment = TextAlignment.Center,
@@ -39,11 +39,11 @@ namespace MathEquals
 
 			// Exactly 1 takes the singular "star"; every other count, including 0, gets "stars".
 			if (starsEarned == 1) {
-				label2.Text = "You've completed the level and you've earned " + starsEarned + " star";
+				labelMessage.Text = "You've completed the level and you've earned " + starsEarned + " star";
 			} else {
-				label2.Text = "You've completed the level and you've earned " + starsEarned + " stars";
+				labelMessage.Text = "You've completed the level and you've earned " + starsEarned + " stars";
 			}
-			FontHelper.SetRegularFont (label2, 50f);
+			FontHelper.SetRegularFont (labelMessage, 50f);
 
 			Image star1Image = new Image ();
 			Image star2Image = new Image ();
@@ -97,12 +97,12 @@ namespace MathEquals
 			};
 			buttonImageClose.Clicked += OnButtonImageCloseClicked;
 
-			var grid1 = new Grid () {
+			var gridClose = new Grid () {
 				HorizontalOptions = LayoutOptions.End,
 				VerticalOptions = LayoutOptions.FillAndExpand
 			};
-			grid1.Children.Add (imageClose);
-			grid1.Children.Add (buttonImageClose);
+			gridClose.Children.Add (imageClose);
+			gridClose.Children.Add (buttonImageClose);
 
 			var imageRestart = new Image () {
 				HorizontalOptions = LayoutOptions.Start,
@@ -115,12 +115,12 @@ namespace MathEquals
 				VerticalOptions = LayoutOptions.FillAndExpand
 			};
 			buttonImageRestart.Clicked += OnButtonImageRestartClicked;
-			var grid2 = new Grid () {
+			var gridRestart = new Grid () {
 				HorizontalOptions = LayoutOptions.FillAndExpand,
 				VerticalOptions = LayoutOptions.FillAndExpand
 			};
-			grid2.Children.Add (imageRestart);
-			grid2.Children.Add (buttonImageRestart);
+			gridRestart.Children.Add (imageRestart);
+			gridRestart.Children.Add (buttonImageRestart);
 
 			var imageNextLevel = new Image () {
 				HorizontalOptions = LayoutOptions.Start,
@@ -133,17 +133,17 @@ namespace MathEquals
 				VerticalOptions = LayoutOptions.FillAndExpand
 			};
 			buttonImageNextLevel.Clicked += OnButtonImageNextLevelClicked;
-			var grid3 = new Grid () {
+			var gridNextLevel = new Grid () {
 				HorizontalOptions = LayoutOptions.FillAndExpand,
 				VerticalOptions = LayoutOptions.FillAndExpand
 			};
-			grid3.Children.Add (imageNextLevel);
-			grid3.Children.Add (buttonImageNextLevel);
+			gridNextLevel.Children.Add (imageNextLevel);
+			gridNextLevel.Children.Add (buttonImageNextLevel);
 
 			// Buttons go in the absolute columns 1, 3 and 5, with 75-unit gaps in 2 and 4; the
 			// star columns on both sides centre the group. Example: close, gap, restart, gap, next
 			// is 70+75+70+75+70 = 360 units.
-			Grid topPopUpGrid = new Grid () {
+			Grid gridButtons = new Grid () {
 				HorizontalOptions = LayoutOptions.FillAndExpand,
 				VerticalOptions = LayoutOptions.FillAndExpand,
 				RowDefinitions = {
@@ -159,14 +159,14 @@ namespace MathEquals
 					new ColumnDefinition { Width = new GridLength (1, GridUnitType.Star) },
 				}
 			};
-			topPopUpGrid.Children.Add (grid1, 1, 0);
-			topPopUpGrid.Children.Add (grid2, 3, 0);
+			gridButtons.Children.Add (gridClose, 1, 0);
+			gridButtons.Children.Add (gridRestart, 3, 0);
 			// Next level is offered at every level; after level 25 the page shows the completion
 			// alert instead of another level.
-			topPopUpGrid.Children.Add (grid3, 5, 0);
+			gridButtons.Children.Add (gridNextLevel, 5, 0);
 
 			// Four equal rows: title, message, stars, buttons.
-			var stackLayoutPopUpResult = new Grid (){ 
+			var gridPopUpResult = new Grid (){ 
 				HorizontalOptions = LayoutOptions.FillAndExpand,
 				VerticalOptions = LayoutOptions.FillAndExpand,
 				RowDefinitions = {
@@ -179,12 +179,12 @@ namespace MathEquals
 					new ColumnDefinition () { Width = new GridLength (1, GridUnitType.Star) }
 				}
 			};
-			stackLayoutPopUpResult.Children.Add (label, 0, 0);
-			stackLayoutPopUpResult.Children.Add (label2, 0, 1);
-			stackLayoutPopUpResult.Children.Add (gridStarsEarned, 0, 2);
-			stackLayoutPopUpResult.Children.Add (topPopUpGrid, 0, 3);
+			gridPopUpResult.Children.Add (labelTitle, 0, 0);
+			gridPopUpResult.Children.Add (labelMessage, 0, 1);
+			gridPopUpResult.Children.Add (gridStarsEarned, 0, 2);
+			gridPopUpResult.Children.Add (gridButtons, 0, 3);
 
-			Content = stackLayoutPopUpResult;
+			Content = gridPopUpResult;
 			BackgroundColor = ColorHelper.AppColorLightestBlue;
 			// The 50-unit padding applies on all sides, between the frame edge and the content
 			// grid.

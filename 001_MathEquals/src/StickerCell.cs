@@ -46,7 +46,7 @@ namespace MathEquals
             };
             FontHelper.SetRegularFont(_labelEarnDate, 22);
 
-            Grid stickerInfo_ = new Grid
+            Grid gridStickerInfo = new Grid
             {
                 Padding = 10,
                 RowSpacing = 0,
@@ -62,9 +62,9 @@ namespace MathEquals
                     new RowDefinition { Height = new GridLength(2, GridUnitType.Star) }
                 }
             };
-            stickerInfo_.Children.Add(labelTitle, 0, 0);
-            stickerInfo_.Children.Add(labelDescription, 0, 1);
-            stickerInfo_.Children.Add(_labelEarnDate, 0, 2);
+            gridStickerInfo.Children.Add(labelTitle, 0, 0);
+            gridStickerInfo.Children.Add(labelDescription, 0, 1);
+            gridStickerInfo.Children.Add(_labelEarnDate, 0, 2);
 
             _imageSticker = new Image()
             {
@@ -73,7 +73,7 @@ namespace MathEquals
             _imageNew = new Image();
             // Both images share the single cell of this grid, so the badge is drawn over the
             // sticker artwork.
-            Grid imageGrid_ = new Grid
+            Grid gridImage = new Grid
             {
                 Padding = 10,
                 Children =
@@ -100,8 +100,8 @@ namespace MathEquals
                     new RowDefinition { Height = 100 }
                 }
             };
-            _gridRoot.Children.Add(imageGrid_, 0, 0);
-            _gridRoot.Children.Add(stickerInfo_, 1, 0);
+            _gridRoot.Children.Add(gridImage, 0, 0);
+            _gridRoot.Children.Add(gridStickerInfo, 1, 0);
 
             // Called after both images and _gridRoot are assigned, because the awaited
             // continuation writes to them.
@@ -122,21 +122,21 @@ namespace MathEquals
                 _imageSticker.Source = stickerToShow.PathToImage;
                 _gridRoot.Opacity = 1.0;
 
-                Sticker unlockedSticker_ = await App.LocalDB.GetUnlockedSticker(stickerToShow.StickerId);
-                if (unlockedSticker_ != null)
+                Sticker unlockedSticker = await App.LocalDB.GetUnlockedSticker(stickerToShow.StickerId);
+                if (unlockedSticker != null)
                 {
-                    if (unlockedSticker_.IsNew)
+                    if (unlockedSticker.IsNew)
                     {
                         _imageNew.Source = "new_award.png";
                         // The badge is set before the sticker is marked as seen, so it still shows
                         // this time; a cell built afterwards reads IsNew as false and shows no
                         // badge.
-                        await App.LocalDB.SetStickerIsNotNewAnymore(unlockedSticker_);
+                        await App.LocalDB.SetStickerIsNotNewAnymore(unlockedSticker);
                     }
 
                     // Replaces the date taken from the passed-in sticker with the one stored for
                     // the unlocked record.
-                    _labelEarnDate.Text = unlockedSticker_.EarnDateAsString;
+                    _labelEarnDate.Text = unlockedSticker.EarnDateAsString;
                 }
             }
         }

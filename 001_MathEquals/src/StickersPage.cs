@@ -12,9 +12,9 @@ namespace MathEquals
         {
             
             // The header supplies the back button wired up below.
-            BackHeaderLayout _backHeaderLayout = new BackHeaderLayout("Awards");
+            BackHeaderLayout backHeaderLayout = new BackHeaderLayout("Awards");
 
-            _backHeaderLayout.ButtonBack.Clicked += OnButtonBackClicked;
+            backHeaderLayout.ButtonBack.Clicked += OnButtonBackClicked;
 
             TableSection stickerTableSection = new TableSection();
 
@@ -22,13 +22,13 @@ namespace MathEquals
             TableView tableView = new TableView(){RowHeight=110, BackgroundColor = Color.Transparent, Intent = TableIntent.Data, Root = new TableRoot () {stickerTableSection}};
 
 
-            List<Sticker> allStickerArray = StickersToEarn.AllStickers;
+            List<Sticker> allStickers = StickersToEarn.AllStickers;
 
             // Lists every sticker except the last four. With four or fewer stickers, Count-4 is
             // zero or negative and the section stays empty.
-            for (int i = 0; i < allStickerArray.Count-4; i++) {
+            for (int i = 0; i < allStickers.Count-4; i++) {
 
-                StickerCell stickerCell = new StickerCell(allStickerArray[i]);
+                StickerCell stickerCell = new StickerCell(allStickers[i]);
                 stickerTableSection.Add(stickerCell);
 
             }
@@ -40,7 +40,7 @@ namespace MathEquals
                 HorizontalOptions = LayoutOptions.FillAndExpand,
                 Children =
                 {
-                    _backHeaderLayout,
+                    backHeaderLayout,
                     tableView
                 }
             };

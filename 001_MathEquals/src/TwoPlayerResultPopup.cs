@@ -40,7 +40,7 @@ namespace MathEquals
             };
             FontHelper.SetRegularFont(labelResultDescription, 60f);
 
-            var buttonCancel = new Xamarin.Forms.Image
+            var imageCancel = new Image
             {
 
                 HorizontalOptions = LayoutOptions.End,
@@ -50,45 +50,45 @@ namespace MathEquals
 
             // A transparent button laid over the icon in the same grid cell takes the taps, since
             // the image itself has no click event.
-            var buttonEvent1 = new Button
+            var buttonCancel = new Button
             {
                 BackgroundColor = Color.Transparent,
                 HorizontalOptions = LayoutOptions.FillAndExpand,
                 VerticalOptions = LayoutOptions.FillAndExpand
             };
-            buttonEvent1.Clicked += OnButtonImageCloseClicked;
+            buttonCancel.Clicked += OnButtonImageCloseClicked;
 
             var gridButtonsCancel = new Grid()
             {
                 HorizontalOptions = LayoutOptions.End,
                 VerticalOptions = LayoutOptions.FillAndExpand
             };
+            gridButtonsCancel.Children.Add(imageCancel);
             gridButtonsCancel.Children.Add(buttonCancel);
-            gridButtonsCancel.Children.Add(buttonEvent1);
 
 
-            var buttonRetry = new Xamarin.Forms.Image
+            var imageRetry = new Image
             {
                 HorizontalOptions = LayoutOptions.Start,
                 VerticalOptions = LayoutOptions.FillAndExpand,
                 Source = "redo_48.png"
             };
 
-            var buttonEvent2 = new Button
+            var buttonRetry = new Button
             {
                 BackgroundColor = Color.Transparent,
                 HorizontalOptions = LayoutOptions.FillAndExpand,
                 VerticalOptions = LayoutOptions.FillAndExpand
             };
-            buttonEvent2.Clicked += OnButtonImageRestartClicked;
+            buttonRetry.Clicked += OnButtonImageRestartClicked;
 
             var gridButtonsRetry = new Grid()
             {
                 HorizontalOptions = LayoutOptions.FillAndExpand,
                 VerticalOptions = LayoutOptions.FillAndExpand
             };
+            gridButtonsRetry.Children.Add(imageRetry);
             gridButtonsRetry.Children.Add(buttonRetry);
-            gridButtonsRetry.Children.Add(buttonEvent2);
 
             // Fixed 70-unit columns hold the two buttons with a 75-unit gap between them; the star
             // columns on each side centre the group.

@@ -19,7 +19,7 @@ namespace MathEquals.Droid
         public void PlayFlip()
         {
             // Checked on every call, so a change to the setting takes effect with the next sound.
-            if (isSoundEnabled)
+            if (IsSoundEnabled)
             {
                 // Creates a new player per call and releases it once the sound has played.
                 var player = MediaPlayer.Create(global::Xamarin.Forms.Forms.Context, Resource.Raw.ButtonFlip);
@@ -33,7 +33,7 @@ namespace MathEquals.Droid
         /// </summary>
         public void PlayFlipBack()
         {
-            if (isSoundEnabled)
+            if (IsSoundEnabled)
             {
                 var player = MediaPlayer.Create(global::Xamarin.Forms.Forms.Context, Resource.Raw.ButtonFlip);
                 player.Completion += (sender, e) => player.Release();
@@ -63,7 +63,7 @@ namespace MathEquals.Droid
 
         #endregion
 
-        private bool isSoundEnabled
+        private bool IsSoundEnabled
         {
             get
             {

@@ -21,26 +21,26 @@ public class TableSectionHeaderRenderer : TextCellRenderer
         // Assumes the base renderer returns a ViewGroup; any other view type becomes null and the
         // empty-text branch would throw. A recycled view that was collapsed has lost its children,
         // so the base renderer builds a new one instead.
-        var convertView2 = (base.GetCellCore(item, convertView != null && convertView.Visibility == ViewStates.Gone ? null : convertView, parent, context)) as ViewGroup;
+        var cellView = base.GetCellCore(item, convertView != null && convertView.Visibility == ViewStates.Gone ? null : convertView, parent, context) as ViewGroup;
 
         // Assumes item is a TextCell; any other cell type makes this cast null and throws.
         if (String.IsNullOrEmpty((item as TextCell).Text))
         {
-            convertView2.Visibility = ViewStates.Gone;
+            cellView.Visibility = ViewStates.Gone;
 
             // Removing at index 0 until none remain empties the container without indexes shifting
             // under a forward loop.
-            while (convertView2.ChildCount > 0)
+            while (cellView.ChildCount > 0)
             {
-                convertView2.RemoveViewAt(0);
+                cellView.RemoveViewAt(0);
             }
 
             // Gone alone can leave a recycled view holding its old minimum height and padding, so
             // both are zeroed as well.
-            convertView2.SetMinimumHeight(0);
-            convertView2.SetPadding(0, 0, 0, 0);
+            cellView.SetMinimumHeight(0);
+            cellView.SetPadding(0, 0, 0, 0);
         }
 
-        return convertView2;
+        return cellView;
     }
 }
