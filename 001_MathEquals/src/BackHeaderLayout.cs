@@ -74,10 +74,10 @@ namespace MathEquals
 		public void SetTitle (bool isPlayer1sTurn)
 		{
 			if (isPlayer1sTurn) {
-				_labelTitle.Text = "It is player 1's turn";
+				_labelTitle.Text = MultiplayerConstants.TEXT_PLAYER1_TURN;
 				_labelTitle.TextColor = MultiplayerConstants.COLOR_PLAYER1_TURN;
 			} else {
-				_labelTitle.Text = "It is player 2's turn";
+				_labelTitle.Text = MultiplayerConstants.TEXT_PLAYER2_TURN;
 				_labelTitle.TextColor = MultiplayerConstants.COLOR_PLAYER2_TURN;
 			}
 		}

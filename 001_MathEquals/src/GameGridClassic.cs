@@ -639,7 +639,7 @@ namespace MathEquals
             // thresholds. With a limit of 6: 2 wrong gives 33.33 and 3 stars, 3 wrong gives 50 and
             // 2 stars, 4 wrong gives 66.67 and 1 star. With a limit of 3, one wrong gives 33.33,
             // which still earns 3 stars.
-            double percentage = Math.Round ((double)(((double)_wrongAnswers * 100d) / (double)_maximumWrongAnswersForThisLevel),2);
+            double percentage = Math.Round (_wrongAnswers * 100d / _maximumWrongAnswersForThisLevel, 2);
 
             // The three bands cover every value, so the final return is reached only if the
             // percentage is NaN. That happens when both counts are zero, but the early return

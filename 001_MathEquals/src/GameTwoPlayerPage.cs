@@ -24,8 +24,7 @@ namespace MathEquals
 
             var grid = new GameGridTwoPlayer (this, numberOfCards);
 
-            var analytics = DependencyService.Get<IAnalytics> ();
-            analytics.TrackTwoPlayerModeStartedWithBoardSize (numberOfCards);
+            DependencyService.Get<IAnalytics> ().TrackTwoPlayerModeStartedWithBoardSize (numberOfCards);
 
             _rootLayout = new StackLayout {
                 BackgroundColor = ColorHelper.AppColorLightestBlue,
@@ -86,8 +85,7 @@ namespace MathEquals
             // earlier board would block taps here.
             GameCell.NumberOfClicks = 0;
 
-            var analytics = DependencyService.Get<IAnalytics> ();
-            analytics.TrackTwoPlayerGamePageOpened ();
+            DependencyService.Get<IAnalytics> ().TrackTwoPlayerGamePageOpened ();
         }
 
         public async void CloseResultPopup()

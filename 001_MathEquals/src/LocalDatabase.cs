@@ -510,8 +510,7 @@ namespace MathEquals
                 newSticker.EarnDate = DateTime.Now;
                 newSticker.IsNew = true;
 
-                Sticker item = newSticker;
-                int i = await dbConn.InsertOrReplaceAsync(item);
+                await dbConn.InsertOrReplaceAsync(newSticker);
             }
             catch
             {
@@ -528,8 +527,7 @@ namespace MathEquals
 
             try
             {
-                Sticker item = stickerToUpdate;
-                int i = await dbConn.InsertOrReplaceAsync(item);
+                await dbConn.InsertOrReplaceAsync(stickerToUpdate);
             }
             catch
             {

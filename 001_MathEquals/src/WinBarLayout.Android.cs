@@ -94,7 +94,7 @@ namespace MathEquals
             Children.Add(gridAllElements);
         }
 
-        public void  SetupBar()
+        public void SetupBar()
         {
             // Every game starts at an even split, whatever the previous score was.
             double percentagePlayerTwo = 50;
@@ -133,7 +133,7 @@ namespace MathEquals
                 {
                     // Example: 1 match against 2 gives 66.67, which rounds to 67 percent for
                     // player two.
-                    percentagePlayerTwo = (int) Math.Round((100*(double) matchesForPlayerTwo)/(double)total);
+                    percentagePlayerTwo = Math.Round(100d * matchesForPlayerTwo / total);
                 }
                 else {
                     percentagePlayerTwo = 50;

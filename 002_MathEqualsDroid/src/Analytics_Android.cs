@@ -31,7 +31,7 @@ namespace MathEquals.Droid
             foreach (string key in analyticsParameters.Keys)
             {
                 // Keys from a built map are unique, so Add cannot throw for duplicates here.
-                parameters.Add(key.ToString(), analyticsParameters[key].ToString());
+                parameters.Add(key, analyticsParameters[key]);
             }
 
             MainActivity.GetGoogleAnalyticsTracker().Send(parameters);
@@ -46,7 +46,7 @@ namespace MathEquals.Droid
 
             foreach (string key in analyticsParameters.Keys)
             {
-                parameters.Add(key.ToString(), analyticsParameters[key].ToString());
+                parameters.Add(key, analyticsParameters[key]);
             }
 
             MainActivity.GetGoogleAnalyticsTracker().Send(parameters);
@@ -61,7 +61,7 @@ namespace MathEquals.Droid
 
             foreach (string key in analyticsParameters.Keys)
             {
-                parameters.Add(key.ToString(), analyticsParameters[key].ToString());
+                parameters.Add(key, analyticsParameters[key]);
             }
 
             MainActivity.GetGoogleAnalyticsTracker().Send(parameters);
@@ -76,7 +76,7 @@ namespace MathEquals.Droid
 
             foreach (string key in analyticsParameters.Keys)
             {
-                parameters.Add(key.ToString(), analyticsParameters[key].ToString());
+                parameters.Add(key, analyticsParameters[key]);
             }
 
             MainActivity.GetGoogleAnalyticsTracker().Send(parameters);
@@ -91,7 +91,7 @@ namespace MathEquals.Droid
 
             foreach (string key in analyticsParameters.Keys)
             {
-                parameters.Add(key.ToString(), analyticsParameters[key].ToString());
+                parameters.Add(key, analyticsParameters[key]);
             }
 
             MainActivity.GetGoogleAnalyticsTracker().Send(parameters);
@@ -109,7 +109,7 @@ namespace MathEquals.Droid
 
                 foreach (string key in analyticsParameters.Keys)
                 {
-                    parameters.Add(key.ToString(), analyticsParameters[key].ToString());
+                    parameters.Add(key, analyticsParameters[key]);
                 }
 
                 MainActivity.GetGoogleAnalyticsTracker().Send(parameters);
@@ -123,7 +123,7 @@ namespace MathEquals.Droid
 
             foreach (string key in analyticsParameters.Keys)
             {
-                parameters.Add(key.ToString(), analyticsParameters[key].ToString());
+                parameters.Add(key, analyticsParameters[key]);
             }
 
             MainActivity.GetGoogleAnalyticsTracker().Send(parameters);
@@ -136,7 +136,7 @@ namespace MathEquals.Droid
 
             foreach (string key in analyticsParameters.Keys)
             {
-                parameters.Add(key.ToString(), analyticsParameters[key].ToString());
+                parameters.Add(key, analyticsParameters[key]);
             }
 
             MainActivity.GetGoogleAnalyticsTracker().Send(parameters);
@@ -149,7 +149,7 @@ namespace MathEquals.Droid
 
             foreach (string key in analyticsParameters.Keys)
             {
-                parameters.Add(key.ToString(), analyticsParameters[key].ToString());
+                parameters.Add(key, analyticsParameters[key]);
             }
 
             MainActivity.GetGoogleAnalyticsTracker().Send(parameters);
@@ -163,7 +163,7 @@ namespace MathEquals.Droid
 
             foreach (string key in analyticsParameters.Keys)
             {
-                parameters.Add(key.ToString(), analyticsParameters[key].ToString());
+                parameters.Add(key, analyticsParameters[key]);
             }
 
             MainActivity.GetGoogleAnalyticsTracker().Send(parameters);
@@ -178,7 +178,7 @@ namespace MathEquals.Droid
 
             foreach (string key in analyticsParameters.Keys)
             {
-                parameters.Add(key.ToString(), analyticsParameters[key].ToString());
+                parameters.Add(key, analyticsParameters[key]);
             }
 
             MainActivity.GetGoogleAnalyticsTracker().Send(parameters);
@@ -192,7 +192,7 @@ namespace MathEquals.Droid
 
             foreach (string key in analyticsParameters.Keys)
             {
-                parameters.Add(key.ToString(), analyticsParameters[key].ToString());
+                parameters.Add(key, analyticsParameters[key]);
             }
 
             MainActivity.GetGoogleAnalyticsTracker().Send(parameters);
@@ -206,7 +206,7 @@ namespace MathEquals.Droid
 
             foreach (string key in analyticsParameters.Keys)
             {
-                parameters.Add(key.ToString(), analyticsParameters[key].ToString());
+                parameters.Add(key, analyticsParameters[key]);
             }
 
             MainActivity.GetGoogleAnalyticsTracker().Send(parameters);
@@ -221,7 +221,7 @@ namespace MathEquals.Droid
 
             foreach (string key in analyticsParameters.Keys)
             {
-                parameters.Add(key.ToString(), analyticsParameters[key].ToString());
+                parameters.Add(key, analyticsParameters[key]);
             }
 
             MainActivity.GetGoogleAnalyticsTracker().Send(parameters);
@@ -235,7 +235,7 @@ namespace MathEquals.Droid
 
             foreach (string key in analyticsParameters.Keys)
             {
-                parameters.Add(key.ToString(), analyticsParameters[key].ToString());
+                parameters.Add(key, analyticsParameters[key]);
             }
 
             MainActivity.GetGoogleAnalyticsTracker().Send(parameters);
@@ -248,7 +248,7 @@ namespace MathEquals.Droid
 
             foreach (string key in analyticsParameters.Keys)
             {
-                parameters.Add(key.ToString(), analyticsParameters[key].ToString());
+                parameters.Add(key, analyticsParameters[key]);
             }
 
             MainActivity.GetGoogleAnalyticsTracker().Send(parameters);
@@ -261,7 +261,7 @@ namespace MathEquals.Droid
 
             foreach (string key in analyticsParameters.Keys)
             {
-                parameters.Add(key.ToString(), analyticsParameters[key].ToString());
+                parameters.Add(key, analyticsParameters[key]);
             }
 
             MainActivity.GetGoogleAnalyticsTracker().Send(parameters);
@@ -274,7 +274,7 @@ namespace MathEquals.Droid
 
             foreach (string key in analyticsParameters.Keys)
             {
-                parameters.Add(key.ToString(), analyticsParameters[key].ToString());
+                parameters.Add(key, analyticsParameters[key]);
             }
 
             MainActivity.GetGoogleAnalyticsTracker().Send(parameters);
@@ -287,7 +287,7 @@ namespace MathEquals.Droid
 
             foreach (string key in analyticsParameters.Keys)
             {
-                parameters.Add(key.ToString(), analyticsParameters[key].ToString());
+                parameters.Add(key, analyticsParameters[key]);
             }
 
             MainActivity.GetGoogleAnalyticsTracker().Send(parameters);
@@ -300,7 +300,7 @@ namespace MathEquals.Droid
 
             foreach (string key in analyticsParameters.Keys)
             {
-                parameters.Add(key.ToString(), analyticsParameters[key].ToString());
+                parameters.Add(key, analyticsParameters[key]);
             }
 
             MainActivity.GetGoogleAnalyticsTracker().Send(parameters);
@@ -313,7 +313,7 @@ namespace MathEquals.Droid
 
             foreach (string key in analyticsParameters.Keys)
             {
-                parameters.Add(key.ToString(), analyticsParameters[key].ToString());
+                parameters.Add(key, analyticsParameters[key]);
             }
 
             MainActivity.GetGoogleAnalyticsTracker().Send(parameters);
@@ -327,7 +327,7 @@ namespace MathEquals.Droid
 
             foreach (string key in analyticsParameters.Keys)
             {
-                parameters.Add(key.ToString(), analyticsParameters[key].ToString());
+                parameters.Add(key, analyticsParameters[key]);
             }
 
             MainActivity.GetGoogleAnalyticsTracker().Send(parameters);
@@ -340,7 +340,7 @@ namespace MathEquals.Droid
 
             foreach (string key in analyticsParameters.Keys)
             {
-                parameters.Add(key.ToString(), analyticsParameters[key].ToString());
+                parameters.Add(key, analyticsParameters[key]);
             }
 
             MainActivity.GetGoogleAnalyticsTracker().Send(parameters);
@@ -353,7 +353,7 @@ namespace MathEquals.Droid
 
             foreach (string key in analyticsParameters.Keys)
             {
-                parameters.Add(key.ToString(), analyticsParameters[key].ToString());
+                parameters.Add(key, analyticsParameters[key]);
             }
 
             MainActivity.GetGoogleAnalyticsTracker().Send(parameters);

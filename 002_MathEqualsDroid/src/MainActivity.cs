@@ -33,8 +33,8 @@ namespace MathEquals.Droid
         {
             base.OnCreate(bundle);
 
-            googleAnalyticsTracker = Android.Gms.Analytics.GoogleAnalytics.GetInstance(this).NewTracker(AnalyticsConstants.TRACKER_ID);
-            Android.Gms.Analytics.GoogleAnalytics.GetInstance(this).SetLocalDispatchPeriod(20);
+            googleAnalyticsTracker = GoogleAnalytics.GetInstance(this).NewTracker(AnalyticsConstants.TRACKER_ID);
+            GoogleAnalytics.GetInstance(this).SetLocalDispatchPeriod(20);
 
             // Forms must be initialised before registering the toast service and loading the app,
             // which depend on it.
@@ -43,12 +43,12 @@ namespace MathEquals.Droid
             ToastNotificatorImplementation.Init(this, null);
             ReusableActivity = this;
 
-            string dbPath = FileAccessHelper.GetLocalFilePath("mathequals.db3");
+            string dbPath = FileAccessHelper.GetLocalFilePath(AppSettingsConstants.DatabaseFileName);
             // The pixel size is read once at start; the fixed landscape orientation and handled
             // configuration changes keep the activity from being recreated on rotation.
             int appWidth = Resources.DisplayMetrics.WidthPixels;
             int appHeight = Resources.DisplayMetrics.HeightPixels;
-            LoadApplication(new App(new SQLite.Net.Platform.XamarinAndroid.SQLitePlatformAndroid(), dbPath, appWidth, appHeight));
+            LoadApplication(new App(new SQLitePlatformAndroid(), dbPath, appWidth, appHeight));
         }
 
         /// <summary>

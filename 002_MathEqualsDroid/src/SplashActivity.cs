@@ -16,7 +16,7 @@ namespace MathEquals.Droid
     /// NoHistory removes the splash from the back stack, so pressing Back in MainActivity does not
     /// return here.
     /// </summary>
-    [Activity(Theme = "@style/Theme.Splash", MainLauncher = true, ConfigurationChanges = Android.Content.PM.ConfigChanges.Orientation | Android.Content.PM.ConfigChanges.ScreenSize, NoHistory = true, ScreenOrientation = ScreenOrientation.Landscape)]
+    [Activity(Theme = "@style/Theme.Splash", MainLauncher = true, ConfigurationChanges = ConfigChanges.Orientation | ConfigChanges.ScreenSize, NoHistory = true, ScreenOrientation = ScreenOrientation.Landscape)]
     public class SplashActivity : Activity
     {
         public SplashActivity() { }
